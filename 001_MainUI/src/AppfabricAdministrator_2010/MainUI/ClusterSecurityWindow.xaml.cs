@@ -1,0 +1,41 @@
+using System.Windows;
+using System.Windows.Controls;
+using AppfabricAdministrator.Commands.Cluster;
+
+namespace AdminMainUI
+{
+    /// <summary>
+    /// Interaction logic for ClusterSecurityWindow.xaml
+    /// </summary>
+    public partial class ClusterSecurityWindow : Window
+    {
+        private ClusterSecurity clusterConfig;
+
+        public ClusterSecurityWindow()
+        {
+            InitializeComponent();
+            this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            clusterConfig = new ClusterSecurity();
+            clusterConfig.Parameters["ProtectionLevel"] = this.cmbProtection.SelectionBoxItem.ToString();
+            clusterConfig.Parameters["SecurityMode"] = this.cmbSecurityMode.SelectionBoxItem.ToString();
+            this.Close();
+        }
+
+
+        public ClusterSecurity ShowSecurityWindow()
+        {            
+            this.ShowDialog();
+            return clusterConfig;
+        }
+        
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Management.Automation;
+
+using AppfabricAdministrator.Entities.Input;
+using AppfabricAdministrator.Entities.Interface;
+
+namespace AppfabricAdministrator.Commands.Cache
+{
+    /// <summary>
+    /// Wrapper for instance of Remove-Cache
+    /// </summary>
+    internal class RemoveCache : ICommand
+    {
+        #region iCommand implementation
+        /// <summary>
+        /// Powershell command
+        /// </summary>
+        public string CommandName
+        {
+            get { return "Remove-Cache"; }
+        }
+
+        /// <summary>
+        /// Parameters to supply to the command to execute
+        /// </summary>
+        public Dictionary<string, object> Parameters
+        {
+            get { return _parameters; }
+            set { _parameters = value; }
+        }
+        /// <summary>
+        /// Message to return on a successfuly run of the command, gets dynamically built based on the params
+        /// </summary>
+        public string SuccessMessage
+        {
+            get { return string.Format(_successMessage, Parameters["CacheName"].ToString()); }
+        }
+        #endregion
+
+        private Dictionary<string, object> _parameters = new Dictionary<string, object>
+        { 
+            {"CacheName",null}
+        };
+        private string _successMessage = "Removed cache {0}.";
+    }
+}
