@@ -1,4 +1,4 @@
-using Microsoft.Windows.Controls.Ribbon;
+using System.Windows.Controls.Ribbon;
 using System;
 using System.Linq;
 using System.Windows;
@@ -10,7 +10,6 @@ using AppfabricAdministrator.Commands;
 using AppfabricAdministrator.Entities;
 using AppfabricAdministrator.Commands.Cluster;
 using Microsoft.ApplicationServer.Caching.AdminApi;
-using AppfabricAdministrator.Entities.Cmdlets;
 using System.ComponentModel;
 using AppfabricAdministrator.Commands.Cache;
 
@@ -199,7 +198,7 @@ namespace AdminMainUI
         {
             
             DialogResult result = dialog.ShowDialog();
-            if (result == DialogResult.OK)
+            if (result == System.Windows.Forms.DialogResult.OK)
             {
                 return dialog.SelectedPath;
             }

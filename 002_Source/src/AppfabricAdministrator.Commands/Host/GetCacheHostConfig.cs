@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Management.Automation;
 
-using AppfabricAdministrator.Entities.Generic;
-using AppfabricAdministrator.Entities.Input;
 using AppfabricAdministrator.Entities.Interface;
 
 namespace AppfabricAdministrator.Commands.Host

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Management.Automation;
 
-using AppfabricAdministrator.Entities.Generic;
-using AppfabricAdministrator.Entities.Enumerated;
-using AppfabricAdministrator.Entities.Input;
 using AppfabricAdministrator.Entities.Interface;
 
 namespace AppfabricAdministrator.Commands.Cluster

@@ -43,6 +43,7 @@ namespace AppfabricAdministrator.Entities
     public enum MessageType
     {
         Error,
-        Information
+        Information,
+        Success
     }
 }
