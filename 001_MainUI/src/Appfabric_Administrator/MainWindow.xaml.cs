@@ -103,6 +103,10 @@ namespace AdminMainUI
             if (_powerShellComm != null)
             {
                 powerShellComm = _powerShellComm;
+                powerShellComm.Message = new AppfabricAdministrator.Entities.Message();
+                powerShellComm.Message.PropertyChanged += new PropertyChangedEventHandler(message_PropertyChanged);
+                powerShellComm.GetCacheHosts();
+                powerShellComm.GetCache();
 
                 rgClusterOperations.Visibility = System.Windows.Visibility.Visible;
                 rgClusterImport.Visibility = System.Windows.Visibility.Visible;
@@ -379,7 +383,7 @@ namespace AdminMainUI
                 lblRegionCount.Content = cacheStat.RegionCount;
                 lblInBandwidth.Content = cacheStat.IncomimgBandwidth;
                 lblOutBandwidth.Content = cacheStat.OutgoingBandwidth;
-                lblRegionCount.Content = cacheStat.RegionCount;
+                lblMissCount.Content = cacheStat.MissCount;
                 lblRequestCount.Content = cacheStat.RequestCount;
                 lblReadReqCount.Content = cacheStat.ReadRequestCount;
                 lblWriteReqCount.Content = cacheStat.WriteRequestCount;
