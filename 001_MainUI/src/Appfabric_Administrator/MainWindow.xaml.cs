@@ -232,6 +232,10 @@ namespace AdminMainUI
         private void rbChStart_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             powerShellComm.StartHost(hostName, GetHostPort(hostName));
 
             rbChRefresh_Click(sender, e);
@@ -245,6 +249,10 @@ namespace AdminMainUI
         private void rbChStop_Click(object sender, System.Windows.RoutedEventArgs e) // Button in Ribbon Menu
         {
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             powerShellComm.StopHost(hostName, GetHostPort(hostName), false);
 
             rbChRefresh_Click(sender, e);
@@ -252,6 +260,10 @@ namespace AdminMainUI
         private void rbChRestart_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             powerShellComm.RestartHost(hostName, GetHostPort(hostName), false);
         }
 
@@ -271,7 +283,13 @@ namespace AdminMainUI
         {
             StackPanel spRibbonItem =
                 tviHost.Items.Cast<TreeViewItem>()
-                .Where(item => item.IsSelected).First().Header as StackPanel;
+                .Where(item => item.IsSelected).Select(item => item.Header).FirstOrDefault() as StackPanel;
+
+            if (spRibbonItem == null)
+            {
+                //No item is selected, as after the list is rebuilt
+                return null;
+            }
 
             string hostName = (spRibbonItem.Children[1] as TextBlock).Text;
             hostName = hostName.TrimStart();
@@ -287,12 +305,20 @@ namespace AdminMainUI
         private void rbnGracefulRestart_Click(object sender, System.Windows.RoutedEventArgs e) // Menu Item in Ribbon Menu
         {
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             powerShellComm.RestartHost(hostName, GetHostPort(hostName), true);
         }
 
         private void rbnGracefulStop_Click(object sender, System.Windows.RoutedEventArgs e) // Menu Item in Ribbon Menu
         {
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             powerShellComm.StopHost(hostName, GetHostPort(hostName), true);
 
             UpdateHostsTab();
@@ -307,6 +333,10 @@ namespace AdminMainUI
         {
 
             string hostName = GetHostName();
+            if (hostName == null)
+            {
+                return;
+            }
             HostConfig oldHostConfig = powerShellComm.GetHostConfig(hostName, GetHostPort(hostName));
 
             if (oldHostConfig != null)
@@ -356,6 +386,10 @@ namespace AdminMainUI
         private void rbCRemove_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string cacheName = GetCacheName();
+            if (cacheName == null)
+            {
+                return;
+            }
             
             powerShellComm.RemoveCache(cacheName);
 
@@ -373,6 +407,10 @@ namespace AdminMainUI
         private void rbCStatistics_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string cacheName = GetCacheName();
+            if (cacheName == null)
+            {
+                return;
+            }
             CacheStatistics cacheStat = powerShellComm.GetCacheStatistics(cacheName);
 
             if (cacheStat != null)
@@ -399,7 +437,13 @@ namespace AdminMainUI
         {
             StackPanel spRibbonItem =
                 tviCache.Items.Cast<TreeViewItem>()
-                .Where(item => item.IsSelected).First().Header as StackPanel;
+                .Where(item => item.IsSelected).Select(item => item.Header).FirstOrDefault() as StackPanel;
+
+            if (spRibbonItem == null)
+            {
+                //No item is selected, as after the list is rebuilt
+                return null;
+            }
 
             string cacheName = (spRibbonItem.Children[1] as TextBlock).Text;
             cacheName = cacheName.TrimStart();
@@ -410,6 +454,10 @@ namespace AdminMainUI
         private void rbCConfig_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             string cacheName = GetCacheName();
+            if (cacheName == null)
+            {
+                return;
+            }
             
             CacheConfig oldCacheConfig = powerShellComm.GetCacheConfig(cacheName);
 

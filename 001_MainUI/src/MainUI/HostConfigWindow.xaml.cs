@@ -44,13 +44,23 @@ namespace AdminMainUI
 
             hostConfig.HostName = this.txtHostName.Text;
             hostConfig.ServiceName = this.txtServiceName.Text;
-            hostConfig.CachePort = Convert.ToInt32(this.txtCachePort.Text);
-            hostConfig.ClusterPortNumber = Convert.ToInt32(this.txtClusterPort.Text);
-            hostConfig.ArbitrationPortNumber = Convert.ToInt32(this.txtArbitrationPort.Text);
-            hostConfig.ReplicationPortNumber = Convert.ToInt32(this.txtReplicationPort.Text);
-            hostConfig.CacheSize = Convert.ToInt64(this.txtCacheSize.Text);
-            hostConfig.HighWatermark = Convert.ToInt32(this.txtHighWatermark.Text);
-            hostConfig.LowWatermark = Convert.ToInt32(this.txtLowWatermark.Text);
+            try
+            {
+                hostConfig.CachePort = Convert.ToInt32(this.txtCachePort.Text);
+                hostConfig.ClusterPortNumber = Convert.ToInt32(this.txtClusterPort.Text);
+                hostConfig.ArbitrationPortNumber = Convert.ToInt32(this.txtArbitrationPort.Text);
+                hostConfig.ReplicationPortNumber = Convert.ToInt32(this.txtReplicationPort.Text);
+                hostConfig.CacheSize = Convert.ToInt64(this.txtCacheSize.Text);
+                hostConfig.HighWatermark = Convert.ToInt32(this.txtHighWatermark.Text);
+                hostConfig.LowWatermark = Convert.ToInt32(this.txtLowWatermark.Text);
+            }
+            catch (Exception exception) when (exception is FormatException || exception is OverflowException)
+            {
+                hostConfig = null;
+                MessageBox.Show("Ports, cache size and watermarks must be whole numbers.", "Invalid Number",
+                    MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
+            }
             hostConfig.IsLeadHost = this.chkLeadHost.IsChecked == true ? "True" : "False";
             hostConfig.RefreshNow = this.chkRefreshNow.IsChecked == true;
 

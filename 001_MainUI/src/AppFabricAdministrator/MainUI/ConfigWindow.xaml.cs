@@ -50,6 +50,7 @@ namespace AdminMainUI
             this.chkPersistSecondary.IsChecked = config.MinSecondaries;
             this.txtPType.Text = config.ProviderType;
             this.txtProviderSettings.Text = HashTableToString(config.ProviderSettings);
+            this.hash = config.ProviderSettings;
 
             existingCache = true;
         }
@@ -98,38 +99,48 @@ namespace AdminMainUI
             {
                 cacheConfig.Parameters["Force"] = true;
             }
-            if (!String.IsNullOrEmpty(this.txtTtl.Text))
+            try
             {
-                cacheConfig.Parameters["TimeToLive"] = Convert.ToInt64(this.txtTtl.Text);
+                if (!String.IsNullOrEmpty(this.txtTtl.Text))
+                {
+                    cacheConfig.Parameters["TimeToLive"] = Convert.ToInt64(this.txtTtl.Text);
+                }
+                else
+                {
+                    cacheConfig.Parameters["TimeToLive"] = 10;
+                }
+                cacheConfig.Parameters["WriteBehindEnabled"] = this.chkWriteBehind.IsChecked == true ? "True" : "False";
+                if (!String.IsNullOrEmpty(this.txtWBInterval.Text))
+                {
+                    cacheConfig.Parameters["WriteBehindInterval"] = Convert.ToInt32(txtWBInterval.Text);
+                }
+                else
+                {
+                    cacheConfig.Parameters["WriteBehindInterval"] = 300;
+                }
+                if (!String.IsNullOrEmpty(this.txtRBCount.Text))
+                {
+                    cacheConfig.Parameters["WriteBehindRetryCount"] = Convert.ToInt32(txtRBCount.Text);
+                }
+                else
+                {
+                    cacheConfig.Parameters["WriteBehindRetryCount"] = -1;
+                }
+                if (!String.IsNullOrEmpty(this.txtWBRetryInterval.Text))
+                {
+                    cacheConfig.Parameters["WriteBehindRetryInterval"] = Convert.ToInt32(txtWBRetryInterval.Text);
+                }
+                else
+                {
+                    cacheConfig.Parameters["WriteBehindRetryInterval"] = 300;
+                }
             }
-            else
+            catch (Exception exception) when (exception is FormatException || exception is OverflowException)
             {
-                cacheConfig.Parameters["TimeToLive"] = 10;
-            }
-            cacheConfig.Parameters["WriteBehindEnabled"] = this.chkWriteBehind.IsChecked == true ? "True" : "False";
-            if (!String.IsNullOrEmpty(this.txtWBInterval.Text))
-            {
-                cacheConfig.Parameters["WriteBehindInterval"] = Convert.ToInt32(txtWBInterval.Text);
-            }
-            else
-            {
-                cacheConfig.Parameters["WriteBehindInterval"] = 300;
-            }
-            if (!String.IsNullOrEmpty(this.txtRBCount.Text))
-            {
-                cacheConfig.Parameters["WriteBehindRetryCount"] = Convert.ToInt32(txtRBCount.Text);
-            }
-            else
-            {
-                cacheConfig.Parameters["WriteBehindRetryCount"] = -1;
-            }
-            if (!String.IsNullOrEmpty(this.txtWBRetryInterval.Text))
-            {
-                cacheConfig.Parameters["WriteBehindRetryInterval"] = Convert.ToInt32(txtWBRetryInterval.Text);
-            }
-            else
-            {
-                cacheConfig.Parameters["WriteBehindRetryInterval"] = 300;
+                cacheConfig = null;
+                System.Windows.MessageBox.Show("Time to live and write behind values must be whole numbers.", "Invalid Number",
+                    System.Windows.MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                return;
             }
             if (this.Title != "New Cache")
             {
@@ -142,6 +153,10 @@ namespace AdminMainUI
             if (Validate())
             {
                 this.Close();
+            }
+            else
+            {
+                cacheConfig = null;
             }
         }
 
