@@ -14,13 +14,14 @@ namespace AppfabricAdministrator.Tests
         {
             Message message = new Message();
             List<string> raised = new List<string>();
-            message.PropertyChanged += (sender, e) => raised.Add(message.MessgageText + "|" + message.MessageType);
+            message.PropertyChanged += (sender, e) => raised.Add(e.PropertyName + ":" + message.MessgageText + "|" + message.MessageType);
 
             message.SetMessage("Created cache orders.", MessageType.Success);
             message.SetMessage("No cache cluster is in use.", MessageType.Error);
             message.SetMessage("Connected.");
 
-            Assert.Equal(new[] { "Created cache orders.|Success", "No cache cluster is in use.|Error", "Connected.|Information" }, raised);
+            // Named as the property that a bound view reads
+            Assert.Equal(new[] { "MessgageText:Created cache orders.|Success", "MessgageText:No cache cluster is in use.|Error", "MessgageText:Connected.|Information" }, raised);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace AppfabricAdministrator.Entities
             set
             {
                 _messageText = value;
-                this.OnPropertyChanged("Message");
+                this.OnPropertyChanged("MessgageText");
             }
         }
 
