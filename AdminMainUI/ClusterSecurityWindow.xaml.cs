@@ -9,7 +9,7 @@ namespace AdminMainUI
     /// </summary>
     public partial class ClusterSecurityWindow : Window
     {
-        private ClusterSecurity clusterConfig;
+        private ClusterSecurity clusterSecurity;
 
         public ClusterSecurityWindow()
         {
@@ -24,9 +24,9 @@ namespace AdminMainUI
 
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            clusterConfig = new ClusterSecurity();
-            clusterConfig.Parameters["ProtectionLevel"] = this.cmbProtection.SelectionBoxItem.ToString();
-            clusterConfig.Parameters["SecurityMode"] = this.cmbSecurityMode.SelectionBoxItem.ToString();
+            clusterSecurity = new ClusterSecurity();
+            clusterSecurity.Parameters["ProtectionLevel"] = this.cmbProtection.SelectionBoxItem.ToString();
+            clusterSecurity.Parameters["SecurityMode"] = this.cmbSecurityMode.SelectionBoxItem.ToString();
             this.Close();
         }
 
@@ -34,7 +34,7 @@ namespace AdminMainUI
         public ClusterSecurity ShowSecurityWindow()
         {            
             this.ShowDialog();
-            return clusterConfig;
+            return clusterSecurity;
         }
         
     }

@@ -160,7 +160,7 @@ namespace AdminMainUI
             }
         }
 
-        private string SetProviderSetting(Hashtable _hashTable)
+        private string FormatProviderSettings(Hashtable _hashTable)
         {
             StringBuilder sb = new StringBuilder("@{");
             string pstring = "\"{0}\"=\"{1}\";";
@@ -175,7 +175,7 @@ namespace AdminMainUI
         private string HashTableToString(Hashtable _hashTable)
         {
             if (_hashTable == null) return null;
-            return SetProviderSetting(_hashTable);
+            return FormatProviderSettings(_hashTable);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -224,7 +224,7 @@ namespace AdminMainUI
                 System.Windows.MessageBox.Show("Item with same key has already been added.", "Item exists",
                     System.Windows.MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
-            this.txtProviderSettings.Text = SetProviderSetting(hash);
+            this.txtProviderSettings.Text = FormatProviderSettings(hash);
         }
 
         private void btnClear_Click(object sender, RoutedEventArgs e)
@@ -242,14 +242,14 @@ namespace AdminMainUI
             {
                 AssemblyName name = AssemblyName.GetAssemblyName(dlg.FileName);
                 Assembly asm = Assembly.Load(name);
-                Type type1 = asm.GetTypes().Cast<Type>().Where((Type type) =>
+                Type providerType = asm.GetTypes().Where((Type type) =>
                                 { return type.BaseType != null && type.BaseType.FullName == "Microsoft.ApplicationServer.Caching.DataCacheStoreProvider"; }).FirstOrDefault();
-                if (type1 == null)
+                if (providerType == null)
                 {
                     System.Windows.MessageBox.Show("Could not locate a class in the assembly that implements 'Microsoft.ApplicationServer.Caching.DataCacheStoreProvider'");
                     return;
                 }
-                this.txtPType.Text = type1.FullName + "," + asm.FullName;
+                this.txtPType.Text = providerType.FullName + "," + asm.FullName;
             }
         }
     }

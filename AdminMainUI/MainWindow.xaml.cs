@@ -281,17 +281,17 @@ namespace AdminMainUI
 
         private string GetHostName()
         {
-            StackPanel spRibbonItem =
+            StackPanel spHeader =
                 tviHost.Items.Cast<TreeViewItem>()
                 .Where(item => item.IsSelected).Select(item => item.Header).FirstOrDefault() as StackPanel;
 
-            if (spRibbonItem == null)
+            if (spHeader == null)
             {
                 //No item is selected, as after the list is rebuilt
                 return null;
             }
 
-            string hostName = (spRibbonItem.Children[1] as TextBlock).Text;
+            string hostName = (spHeader.Children[1] as TextBlock).Text;
             hostName = hostName.TrimStart();
 
             return hostName;
@@ -435,17 +435,17 @@ namespace AdminMainUI
 
         private string GetCacheName()
         {
-            StackPanel spRibbonItem =
+            StackPanel spHeader =
                 tviCache.Items.Cast<TreeViewItem>()
                 .Where(item => item.IsSelected).Select(item => item.Header).FirstOrDefault() as StackPanel;
 
-            if (spRibbonItem == null)
+            if (spHeader == null)
             {
                 //No item is selected, as after the list is rebuilt
                 return null;
             }
 
-            string cacheName = (spRibbonItem.Children[1] as TextBlock).Text;
+            string cacheName = (spHeader.Children[1] as TextBlock).Text;
             cacheName = cacheName.TrimStart();
 
             return cacheName;

@@ -223,8 +223,8 @@ namespace AppfabricAdministrator.Commands
         public void GetCache()
         {
             adminEntity.Cache = new List<CacheInfo>();
-            GetCache GetCache = new GetCache();
-            Collection<PSObject> psObjects = InvokeCommand(GetCache);
+            GetCache getCache = new GetCache();
+            Collection<PSObject> psObjects = InvokeCommand(getCache);
 
             if (psObjects != null)
             {
@@ -409,8 +409,8 @@ namespace AppfabricAdministrator.Commands
         /// </summary>
         public void StartCacheCluster()
         {
-            StartCluster StartCluster = new StartCluster();
-            InvokeCommand(StartCluster);
+            StartCluster startCluster = new StartCluster();
+            InvokeCommand(startCluster);
 
             //Refreshes list of hosts
             GetCacheHosts();
@@ -421,8 +421,8 @@ namespace AppfabricAdministrator.Commands
         /// </summary>
         public void StopCacheCluster()
         {
-            StopCluster StopCluster = new StopCluster();
-            InvokeCommand(StopCluster);
+            StopCluster stopCluster = new StopCluster();
+            InvokeCommand(stopCluster);
 
             //Refreshes list of hosts
             GetCacheHosts();
@@ -433,8 +433,8 @@ namespace AppfabricAdministrator.Commands
         /// </summary>
         public void RestartCacheCluster()
         {
-            RestartCluster RestartCluster = new RestartCluster();
-            InvokeCommand(RestartCluster);
+            RestartCluster restartCluster = new RestartCluster();
+            InvokeCommand(restartCluster);
 
             //Refreshes list of hosts
             GetCacheHosts();
