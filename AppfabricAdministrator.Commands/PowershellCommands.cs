@@ -104,7 +104,7 @@ namespace AppfabricAdministrator.Commands
             Mouse.OverrideCursor = Cursors.Wait;
 
             //Create a pipeline
-            Pipeline pipeline = rs.CreatePipeline();
+            using Pipeline pipeline = rs.CreatePipeline();
             Collection<PSObject> psObjects = null;
             //Create command to execute
             Command cmd = new Command(commandObject.CommandName);
@@ -146,7 +146,7 @@ namespace AppfabricAdministrator.Commands
             }
             finally
             {
-                Mouse.OverrideCursor = Cursors.Arrow;
+                Mouse.OverrideCursor = null;
             }
         }
 

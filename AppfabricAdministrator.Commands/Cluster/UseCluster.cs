@@ -20,12 +20,12 @@ namespace AppfabricAdministrator.Commands.Cluster
         {
             bool result = false;
             //Load values from the registry
-            Microsoft.Win32.RegistryKey current = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Appfabric\\V1.0\\Configuration", false);
+            using Microsoft.Win32.RegistryKey current = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Appfabric\\V1.0\\Configuration", false);
             if (current != null)
             {
-                _parameters["Provider"] = current.GetValue("Provider").ToString();
-                _parameters["ConnectionString"] = current.GetValue("ConnectionString").ToString().Replace("\\ClusterConfig.xml", "");
-                result = true;
+                _parameters["Provider"] = current.GetValue("Provider")?.ToString();
+                _parameters["ConnectionString"] = current.GetValue("ConnectionString")?.ToString().Replace("\\ClusterConfig.xml", "");
+                result = _parameters["Provider"] != null && _parameters["ConnectionString"] != null;
             }
             return result;
         }
